@@ -19,7 +19,8 @@ namespace Sense.ToolKit.WPF.Controls
         private Point mouseXY;
         public ImageSource image;
         /// <summary>
-        /// Upper zoom limit; the wheel handler clamps ScaleX and ScaleY to this value.
+        /// Upper zoom limit; the wheel handler clamps ScaleX and ScaleY to this value, or to the
+        /// fitted scale when that is larger.
         /// </summary>
         double max = 3; 
         /// <summary>
@@ -134,8 +135,8 @@ namespace Sense.ToolKit.WPF.Controls
 
             }else if (_Scale.ScaleX + delta > max)
             {
-                _Scale.ScaleX = max;
-                _Scale.ScaleY = max;
+                _Scale.ScaleX = System.Math.Max(max, scale);
+                _Scale.ScaleY = System.Math.Max(max, scale);
                 return;
             }
             _Scale.ScaleX += delta;

@@ -37,9 +37,9 @@ namespace Sense.ToolKit.WPF.Controls
             // Accepts text made only of digits with at most one dot, including an empty string or
             // a leading dot.
             Regex regex = new Regex(@"^[.][0-9]+$|^[0-9]*[.]{0,1}[0-9]*$"); //这是在文本框输入中，如果是数字，则输入，不是则输入不进去，就不会出现涉及数字的校验
-            // Tests the text as it would look with the new input inserted at the caret, and
-            // rejects the input if it would not match.
-            e.Handled = !regex.IsMatch(box.Text.Insert(box.SelectionStart, e.Text)); //e.Handled用来判断是否处理完成输入项的同时，不做其他操作
+            // Tests the text as it would look with the new input replacing the selection at the
+            // caret, and rejects the input if it would not match.
+            e.Handled = !regex.IsMatch(box.Text.Remove(box.SelectionStart, box.SelectionLength).Insert(box.SelectionStart, e.Text)); //e.Handled用来判断是否处理完成输入项的同时，不做其他操作
             box.Text = box.Text.Trim();
         }
 
