@@ -22,11 +22,11 @@ namespace Sense.ToolKit.WPF.Controls
         /// Upper zoom limit; the wheel handler clamps ScaleX and ScaleY to this value, or to the
         /// fitted scale when that is larger.
         /// </summary>
-        double max = 3; 
+        double maxScale = 3; 
         /// <summary>
         /// Lower zoom limit, replaced on load by the fit-to-canvas factor from AdjustImageSize.
         /// </summary>
-        double scale = 0.2;
+        double minScale = 0.2;
         public ImageView()
         {
             InitializeComponent();
@@ -49,12 +49,12 @@ namespace Sense.ToolKit.WPF.Controls
         /// Pans by the mouse offset since button down, with each axis checked separately so the
         /// canvas edges stay near the container.
         /// </summary>
-        private void Domousemove(object obj, MouseEventArgs e) 
+        private void DoMouseMove(object obj, MouseEventArgs e) 
         {
             if (e.LeftButton == MouseButtonState.Pressed)
             {
-                if (!(obj is Canvas img)) { return; }
-                Point mouseGet = e.GetPosition(img);
+                if (!(obj is Canvas canvas)) { return; }
+                Point mouseGet = e.GetPosition(canvas);
                 bool adjustX = true, adjustY = true;
                 // The container's top-left and bottom-right corners, in canvas coordinates, give
                 // the visible region of the canvas.
@@ -76,10 +76,10 @@ namespace Sense.ToolKit.WPF.Controls
                 {
                     // For a leftward drag, or no movement, the visible left edge is tested
                     // instead.
-                    var bottomLessThanContainer = _canvas.ActualWidth < _canvasContainer.ActualWidth / _Scale.ScaleX;
-                    var rankMoreThanCanvas = locationFromScreen.X > _canvas.ActualWidth - _canvasContainer.ActualWidth / _Scale.ScaleX / 2;
-                    var rankLessThanZero = locationFromScreen.X < 0;
-                    CheckAdjust(bottomLessThanContainer, rankLessThanZero, rankMoreThanCanvas, ref adjustX);
+                    var canvasLessThanContainer = _canvas.ActualWidth < _canvasContainer.ActualWidth / _Scale.ScaleX;
+                    var leftMoreThanCanvas = locationFromScreen.X > _canvas.ActualWidth - _canvasContainer.ActualWidth / _Scale.ScaleX / 2;
+                    var leftLessThanZero = locationFromScreen.X < 0;
+                    CheckAdjust(canvasLessThanContainer, leftLessThanZero, leftMoreThanCanvas, ref adjustX);
                 }
                 if (mouseGet.Y-mouseXY.Y>0)
                 {
@@ -90,10 +90,10 @@ namespace Sense.ToolKit.WPF.Controls
                 }
                 else
                 {
-                    var bottomLessThanContainer = _canvas.ActualHeight < _canvasContainer.ActualHeight / _Scale.ScaleY;
+                    var canvasLessThanContainer = _canvas.ActualHeight < _canvasContainer.ActualHeight / _Scale.ScaleY;
                     var topMoreThanCanvas = locationFromScreen.Y > _canvas.ActualHeight - _canvasContainer.ActualHeight / _Scale.ScaleY / 2;
                     var topLessThanZero = locationFromScreen.Y < 0;
-                    CheckAdjust(bottomLessThanContainer, topLessThanZero, topMoreThanCanvas, ref adjustY);
+                    CheckAdjust(canvasLessThanContainer, topLessThanZero, topMoreThanCanvas, ref adjustY);
                 }
                 if (adjustX)
                 {
@@ -109,9 +109,10 @@ namespace Sense.ToolKit.WPF.Controls
         }
        
         /// <summary>
-        /// Zooms about the cursor by one delta step and clamps the result between scale and max.
+        /// Zooms about the cursor by one delta step and clamps the result between minScale and
+        /// maxScale.
         /// </summary>
-        private void DowheelZoom(Point point, double delta)
+        private void DoWheelZoom(Point point, double delta)
         {
             // Maps the cursor back through the current transform so the point under it can stay in
             // place after the scale changes.
@@ -123,20 +124,20 @@ namespace Sense.ToolKit.WPF.Controls
             _Scale.CenterY = point.Y ;
 
             // Going below the minimum resets to the fitted view with no pan and a zero center.
-            if (_Scale.ScaleX + delta < scale)
+            if (_Scale.ScaleX + delta < minScale)
             {
-                _Scale.ScaleX = scale;
-                _Scale.ScaleY = scale;
+                _Scale.ScaleX = minScale;
+                _Scale.ScaleY = minScale;
                 _Translate.X = 0;
                 _Translate.Y = 0;
                 _Scale.CenterX = 0;
                 _Scale.CenterY = 0;
                 return;
 
-            }else if (_Scale.ScaleX + delta > max)
+            }else if (_Scale.ScaleX + delta > maxScale)
             {
-                _Scale.ScaleX = System.Math.Max(max, scale);
-                _Scale.ScaleY = System.Math.Max(max, scale);
+                _Scale.ScaleX = System.Math.Max(maxScale, minScale);
+                _Scale.ScaleY = System.Math.Max(maxScale, minScale);
                 return;
             }
             _Scale.ScaleX += delta;
@@ -166,7 +167,7 @@ namespace Sense.ToolKit.WPF.Controls
             if (!(sender is Canvas canvas)) { return; }
             if (mouseDown)
             {
-                Domousemove(canvas, e);
+                DoMouseMove(canvas, e);
             }
         }
         private void Canvas_MouseWheel(object sender, MouseWheelEventArgs e)
@@ -175,7 +176,7 @@ namespace Sense.ToolKit.WPF.Controls
             Point point = e.GetPosition(canvas);
             // Delta is 120 per standard wheel notch, so one notch changes the scale by 0.12.
             double delta = e.Delta * 0.001;
-            DowheelZoom(point,delta);
+            DoWheelZoom(point,delta);
         }
 
         private void Window_Loaded(object sender, RoutedEventArgs e)
@@ -188,9 +189,9 @@ namespace Sense.ToolKit.WPF.Controls
 
         /// <summary>
         /// Fits the bitmap into the canvas's design size using the smaller axis ratio. For 800x600
-        /// and a 1600x1600 image the factors are 0.375 and 0.5, so scale is 0.375.
+        /// and a 1600x1600 image the factors are 0.375 and 0.5, so minScale is 0.375.
         /// </summary>
-        private void AdjustImageSize(Canvas _Canvas, ScaleTransform _Scale,BitmapSource bmpSource)
+        private void AdjustImageSize(Canvas canvas, ScaleTransform scaleTransform,BitmapSource bmpSource)
         {
             if (bmpSource == null)
                 return;
@@ -198,42 +199,42 @@ namespace Sense.ToolKit.WPF.Controls
             var multipleX = _canvas.Width / bmpSource.PixelWidth;
             if (multipleY >multipleX)
             {
-                scale = multipleX;
+                minScale = multipleX;
             }
             else
             {
-                scale = multipleY;
+                minScale = multipleY;
             }
 
             // Resizes the canvas to the bitmap's pixel size, since dividing by each factor leaves
             // PixelHeight and PixelWidth.
-            _Canvas.Height =  _canvas.Height / multipleY;
-            _Canvas.Width =  _canvas.Width / multipleX;
-            _Scale.ScaleX = scale;
-            _Scale.ScaleY = scale;
+            canvas.Height =  _canvas.Height / multipleY;
+            canvas.Width =  _canvas.Width / multipleX;
+            scaleTransform.ScaleX = minScale;
+            scaleTransform.ScaleY = minScale;
         }
         /// <summary>
-        /// Clears adjY to block movement on one axis; when the canvas is smaller than the container
-        /// this happens only if the first edge test is false.
+        /// Clears adjust to block movement on one axis; when the canvas is smaller than the
+        /// container this happens only if the first edge test is false.
         /// </summary>
-        private void CheckAdjust(bool canvasLessThanContainer, bool topLessThanZero, bool topTooLow,ref bool adjY)
+        private void CheckAdjust(bool canvasLessThanContainer, bool edgeBeyondCanvas, bool edgeTooFar,ref bool adjust)
         {
             if (canvasLessThanContainer)
             {
-                if (!topLessThanZero)
+                if (!edgeBeyondCanvas)
                 {
-                    if (topTooLow)
+                    if (edgeTooFar)
                     {
-                        adjY = false;
+                        adjust = false;
                         return;
                     }
                 }
             }
             else
             {
-                if (topTooLow)
+                if (edgeTooFar)
                 {
-                    adjY = false;
+                    adjust = false;
                 }
             }
         }
