@@ -13,7 +13,7 @@ namespace Sense.ToolKit.WPF.Controls
         /// <summary>
         /// Same filter as IntKeyDown, plus decimal point and minus keys.
         /// </summary>
-        private void DoubleKeyDow(object sender, KeyEventArgs e)
+        private void DoubleKeyDown(object sender, KeyEventArgs e)
         {
            var key=e.Key;
             if ((key >= Key.NumPad0 && key <= Key.NumPad9 && e.KeyboardDevice.Modifiers != ModifierKeys.Shift) ||
@@ -31,7 +31,7 @@ namespace Sense.ToolKit.WPF.Controls
                 e.Handled = true;
             }
         }
-        private void DoubleTextInpt(object sender, TextCompositionEventArgs e)
+        private void DoubleTextInput(object sender, TextCompositionEventArgs e)
         {
             if (!(sender is TextBox box)) { return; }
             // Accepts text made only of digits with at most one dot, including an empty string or
