@@ -28,13 +28,13 @@ namespace Sense.ToolKit.WPF.Controls
         /// </summary>
         public NGItemContent(NgTypeInfo ngtype) {
             InitializeComponent();
-            BrushConverter m = new BrushConverter();
+            BrushConverter brushConverter = new BrushConverter();
             this.NgTypeInfo=ngtype;
             this.txtNGName.Text = ngtype.Name;
             this.txtNGId.Text = ngtype.UIIndex;
             // SolidColorBrush must be a string BrushConverter can read, such as a color name or
             // hex value, or ConvertFromString throws.
-            this.recNGBrush.Fill=(Brush)m.ConvertFromString(ngtype.SolidColorBrush);
+            this.recNGBrush.Fill=(Brush)brushConverter.ConvertFromString(ngtype.SolidColorBrush);
             this.txtNGBaobiao.Text = ngtype.BaobiaoNum;
             this.btnChange.DataContext= ngtype;
             this.btnDelete.DataContext = ngtype;
